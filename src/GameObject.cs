@@ -1,0 +1,81 @@
+namespace GameplayPrototype
+{
+    using System;
+    using System.Linq;
+
+    using Microsoft.Xna.Framework;
+
+    /// <summary>
+    /// Game object for characters
+    /// </summary>
+    public class GameObject
+    {
+        public const float SPEED = 2; //value of double the speed the character moves across the screen before stopping
+
+        public Vector2 position; //position in pixels
+        public Vector2 tilePos; //position of character in tile positions of map
+        public Vector2 pixPosOfLastBlock; //pixel position of last block the character existed on
+        public Vector2 tilePositionOfLastBlock; //tile position of last block the character existed on
+        public int direction; //1 if facing right, -1 if facing left
+        public bool finishedCurrentMove; //check to see if character properly moved across the screen and ended up on a tile
+        public int timer; //various uses
+
+        /// <summary>
+        /// Fields start at zero or false, so pixPosOfLastBlock must be set before any reached check
+        /// means anything.
+        /// </summary>
+        public GameObject()
+        {
+        }
+
+        /// <summary>
+        /// Query if the character has reached the next horizontal block
+        /// </summary>
+        /// <returns>true: object has reached block, false: otherwise</returns>
+        public bool reachedNextHorizontalBlock()
+        {
+            // Arrival means moving 84 pixels, one block, either way from the last block's X.
+            // Position is not snapped here, so any overshoot stays.
+            return (this.position.X >= this.pixPosOfLastBlock.X + 84f || this.position.X <= this.pixPosOfLastBlock.X - 84f);
+        }
+
+        /// <summary>
+        /// Query if the character has reached the next diagonal block
+        /// </summary>
+        /// <param name="direction">direction: -1 if left, 1 if right
+        /// </param>
+        /// <returns>true: object has reached block, false: otherwise</returns>
+        public bool reachedNextDiagonalBlock(int direction)
+        {
+            //X has gone either one block to the left or right and Y is one block above from when object began moving
+            if ((position.X >= pixPosOfLastBlock.X + 84f - 0.01f || position.X <= pixPosOfLastBlock.X - 84f + 0.01f) && position.Y <= pixPosOfLastBlock.Y - 84f)
+            {
+                // Only upward diagonals count, since Y must be at least 84 above. The 0.01 pixel
+                // allowance on X lets float error still count as arrival. Snapping to the exact
+                // block then stops that error building up across moves. Side comes from the
+                // parameter, not the direction field.
+                position = new Vector2(pixPosOfLastBlock.X + direction * 84f, pixPosOfLastBlock.Y - 84f); //one block diagonal
+                return true;
+            }
+            else return false;
+        }
+
+        /// <summary>
+        /// Query if the character has reached the next vertical block
+        /// </summary>
+        /// <param name="isCharacter">Character is a character if on the game board (activeView), else it could be a view above or below its current state</param>
+        /// <returns>true: object has reached block, false: otherwise</returns>
+        public bool reachedNextVerticalBlock(Boolean isCharacter)
+        {
+            // Crossing 84 pixels up or down counts as arrival.
+            if (this.position.Y <= this.pixPosOfLastBlock.Y - 84f || position.Y >= this.pixPosOfLastBlock.Y + 84f)
+            {
+                // The snap always lands one block above the last block, whichever way the
+                // threshold was crossed. Without isCharacter, position stays as it is.
+                if (isCharacter) position=new Vector2(this.pixPosOfLastBlock.X, this.pixPosOfLastBlock.Y - 84f);
+                return true;
+            }
+            else return false;
+        }
+    }
+}
