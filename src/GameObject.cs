@@ -11,6 +11,7 @@ namespace GameplayPrototype
     public class GameObject
     {
         public const float SPEED = 2; //value of double the speed the character moves across the screen before stopping
+        public const int BLOCKSIZE = 84; //size of one block of the grid in pixels
 
         public Vector2 position; //position in pixels
         public Vector2 tilePos; //position of character in tile positions of map
