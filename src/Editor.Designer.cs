@@ -297,7 +297,9 @@ namespace GameplayPrototype
             this.Controls.Add(this.boardButton);
             this.Controls.Add(this.saveButton);
             this.Controls.Add(this.playButton);
+            this.Location = new System.Drawing.Point(1180, 0);
             this.Name = "Editor";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Editor";
             ((System.ComponentModel.ISupportInitialize)(this.platformSpecial)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.platformType)).EndInit();
