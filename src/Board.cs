@@ -64,9 +64,10 @@ namespace GameplayPrototype
         private int timer = 0;
 
         //constructor
+        // The level arrays follow edit_board's order, where entry 7 is wait and entry 8 repeat.
         public Board(int[] num, int[] req) {
-            setTileChance(num[0], num[1], num[2], num[3], num[4], num[5], num[6], num[7], num[8]);
-            setTileGuarantee(req[0], req[1], req[2], req[3], req[4], req[5], req[6], req[7], req[8]);
+            setTileChance(num[0], num[1], num[2], num[3], num[4], num[5], num[6], num[8], num[7]);
+            setTileGuarantee(req[0], req[1], req[2], req[3], req[4], req[5], req[6], req[8], req[7]);
             tiles = new Tile[blockNumX][];
             for (int i = 0; i < blockNumX; i++)
             {

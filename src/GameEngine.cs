@@ -157,9 +157,8 @@ namespace GameplayPrototype
             scrambleCooldown = 0;
             scrambleCount = 0;
             board.totalSwipes = 0;
-            // The story screen opens only on level 1. storyOn is never cleared here, so it stays
-            // off on later levels only because the close button sets it false.
-            if (currentlevel.name == "level1") { storyOn = true; }
+            // The story screen opens only on level 1.
+            storyOn = currentlevel.name == "level1";
         }
 
         protected override void LoadContent()
