@@ -62,10 +62,70 @@ namespace GameplayPrototype.Tests
             Frames(2);
         }
 
+        /// <summary>The colour the last frame shows at a pixel of the game window.</summary>
+        public System.Drawing.Color Pixel(int x, int y)
+        {
+            return Window.Form.Frame.GetPixel(x, y);
+        }
+
+        /// <summary>
+        /// An empty level in play: floor only, the robot at (0,7) facing right, as the editor makes
+        /// it, with the game on the play screen.
+        /// </summary>
+        public Level EmptyLevel()
+        {
+            edit = true;
+            startUp(1);
+            edit = false;
+            gameState = 1;
+            return currentlevel;
+        }
+
+        /// <summary>Queues moves as a swipe would and runs frames until the robot is done.</summary>
+        public Character Run(params string[] moves)
+        {
+            foreach (string move in moves) Character.moves.Enqueue(move);
+            Character c = currentlevel.character;
+            for (int i = 0; i < 3000 && !c.dead && !c.win && !(Character.moves.Count == 0 && c.timer >= Character.MOVETIME && currentlevel.grid.isGrounded(c.tilePos)); i++)
+                Frames(1);
+            return c;
+        }
+
+        /// <summary>
+        /// Board tiles, as (column, row) pairs, of three adjacent tiles that each take the robot a
+        /// step right on flat ground (move_1 or jump), or null.
+        /// </summary>
+        public int[] ForwardPath()
+        {
+            Func<int, int, bool> forward = (x, y) => x >= 0 && y >= 0 && x < 4 && y < 4 && (board.tiles[x][y].getMove() == "move_1" || board.tiles[x][y].getMove() == "jump");
+            for (int a = 0; a < 16; a++)
+                for (int b = 0; b < 16; b++)
+                    for (int c = 0; c < 16; c++)
+                    {
+                        int[] p = { a % 4, a / 4, b % 4, b / 4, c % 4, c / 4 };
+                        if (a != b && b != c && a != c && forward(p[0], p[1]) && forward(p[2], p[3]) && forward(p[4], p[5])
+                            && board.isAllowed(new Vector2(p[0], p[1]), new Vector2(p[2], p[3])) && board.isAllowed(new Vector2(p[2], p[3]), new Vector2(p[4], p[5])))
+                            return p;
+                    }
+            return null;
+        }
+
+        /// <summary>Swipes forward paths until the level is won.</summary>
+        public void SwipeUntilWin()
+        {
+            for (int i = 0; i < 8 && !currentlevel.character.win; i++)
+            {
+                int[] path = ForwardPath();
+                if (path == null) Click(1015, 215);
+                else Swipe(path);
+                Settle();
+            }
+        }
+
         /// <summary>Runs frames until the robot has used up every queued move and the board is still.</summary>
         public void Settle()
         {
-            for (int i = 0; i < 3000 && !(Character.moves.Count == 0 && currentlevel.character.isFrozen && !board.startFalling && board.replaceCount() == 0); i++)
+            for (int i = 0; i < 3000 && !currentlevel.character.win && !(Character.moves.Count == 0 && currentlevel.character.isFrozen && !board.startFalling && board.replaceCount() == 0); i++)
                 Frames(1);
             Frames(30);
         }

@@ -1,6 +1,7 @@
 // Stand-in for the XNA Framework's graphics: sprites drawn in call order onto a System.Drawing
 // bitmap that the game window shows. Sprite effects and layer depth are ignored.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
@@ -27,11 +28,37 @@ namespace Microsoft.Xna.Framework.Graphics
     public class Texture2D
     {
         internal readonly Bitmap Bitmap;
+        private readonly Dictionary<string, Bitmap> drawn = new Dictionary<string, Bitmap>();
 
         internal Texture2D(Bitmap bitmap) { Bitmap = bitmap; }
 
         public int Width { get { return Bitmap.Width; } }
         public int Height { get { return Bitmap.Height; } }
+
+        /// <summary>
+        /// The whole texture scaled, with each channel multiplied by the colour's, made once for
+        /// each colour and scale, so that drawing it is a plain copy.
+        /// </summary>
+        internal Bitmap Prepared(Color color, Vector2 scale)
+        {
+            string key = color.ToDrawing().ToArgb() + " " + scale.X + " " + scale.Y;
+            Bitmap bitmap;
+            if (drawn.TryGetValue(key, out bitmap)) return bitmap;
+            bitmap = new Bitmap(Math.Max(1, (int)Math.Round(Width * scale.X)), Math.Max(1, (int)Math.Round(Height * scale.Y)), PixelFormat.Format32bppPArgb);
+            using (var g = System.Drawing.Graphics.FromImage(bitmap))
+            using (var tint = new ImageAttributes())
+            {
+                var matrix = new ColorMatrix();
+                matrix.Matrix00 = color.R / 255f;
+                matrix.Matrix11 = color.G / 255f;
+                matrix.Matrix22 = color.B / 255f;
+                matrix.Matrix33 = color.A / 255f;
+                tint.SetColorMatrix(matrix);
+                g.InterpolationMode = InterpolationMode.NearestNeighbor;
+                g.DrawImage(Bitmap, new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height), 0, 0, Width, Height, GraphicsUnit.Pixel, tint);
+            }
+            return drawn[key] = bitmap;
+        }
     }
 
     public class SpriteFont
@@ -70,24 +97,15 @@ namespace Microsoft.Xna.Framework.Graphics
         public void Draw(Texture2D texture, Vector2 position, Rectangle? sourceRectangle, Color color, float rotation,
                          Vector2 origin, Vector2 scale, SpriteEffects effects, float layerDepth)
         {
-            if (scale.X == 0 || scale.Y == 0) return;
+            if (scale.X <= 0 || scale.Y <= 0) return;
             Rectangle source = sourceRectangle ?? new Rectangle(0, 0, texture.Width, texture.Height);
+            var part = new System.Drawing.Rectangle((int)Math.Round(source.X * scale.X), (int)Math.Round(source.Y * scale.Y),
+                                                    (int)Math.Round(source.Width * scale.X), (int)Math.Round(source.Height * scale.Y));
             GraphicsState saved = graphics.Save();
-            graphics.TranslateTransform(position.X, position.Y);
+            graphics.TranslateTransform((float)Math.Round(position.X), (float)Math.Round(position.Y));
             graphics.RotateTransform((float)(rotation * 180 / Math.PI));
-            graphics.ScaleTransform(scale.X, scale.Y);
-            graphics.TranslateTransform(-origin.X, -origin.Y);
-            using (var tint = new ImageAttributes())
-            {
-                var matrix = new ColorMatrix();
-                matrix.Matrix00 = color.R / 255f;
-                matrix.Matrix11 = color.G / 255f;
-                matrix.Matrix22 = color.B / 255f;
-                matrix.Matrix33 = color.A / 255f;
-                tint.SetColorMatrix(matrix);
-                graphics.DrawImage(texture.Bitmap, new System.Drawing.Rectangle(0, 0, source.Width, source.Height),
-                                   source.X, source.Y, source.Width, source.Height, GraphicsUnit.Pixel, tint);
-            }
+            graphics.TranslateTransform((float)Math.Round(-origin.X * scale.X), (float)Math.Round(-origin.Y * scale.Y));
+            graphics.DrawImage(texture.Prepared(color, scale), new System.Drawing.Rectangle(0, 0, part.Width, part.Height), part, GraphicsUnit.Pixel);
             graphics.Restore(saved);
         }
 
