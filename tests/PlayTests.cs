@@ -8,6 +8,7 @@ namespace GameplayPrototype.Tests
     public class PlayTests
     {
         private static readonly System.Drawing.Color Tutorial = System.Drawing.Color.FromArgb(240, 225, 180);
+        private static readonly System.Drawing.Color Sky = System.Drawing.Color.FromArgb(140, 190, 230);
 
         private static int Argb(int r, int g, int b) { return System.Drawing.Color.FromArgb(r, g, b).ToArgb(); }
 
@@ -51,7 +52,7 @@ namespace GameplayPrototype.Tests
             game.Click(580, 577);                     // closes the story
             Assert.Equal(Tutorial.ToArgb(), game.Pixel(200, 70).ToArgb());
             game.Click(596, 546);
-            Assert.NotEqual(Tutorial.ToArgb(), game.Pixel(200, 70).ToArgb());
+            Assert.Equal(Sky.ToArgb(), game.Pixel(200, 70).ToArgb());
 
             game.Swipe(0, 0, 1, 1, 1, 2, 2, 2, 3, 1, 3, 0, 2, 0);
             game.Settle();
@@ -78,7 +79,7 @@ namespace GameplayPrototype.Tests
             game.Click(395, 265);
             Assert.Equal("level2", GameEngine.currentlevel.name);
             game.Click(596, 546);
-            Assert.NotEqual(Tutorial.ToArgb(), game.Pixel(200, 70).ToArgb());
+            Assert.Equal(Sky.ToArgb(), game.Pixel(200, 70).ToArgb());
 
             game.SwipeUntilWin();
             Assert.True(GameEngine.currentlevel.character.win);
@@ -99,7 +100,7 @@ namespace GameplayPrototype.Tests
             game.Click(395, 265);
             Assert.Equal("level2", GameEngine.currentlevel.name);
             game.Click(596, 546);
-            Assert.NotEqual(Tutorial.ToArgb(), game.Pixel(200, 70).ToArgb());
+            Assert.Equal(Sky.ToArgb(), game.Pixel(200, 70).ToArgb());
         }
 
         [Fact]
