@@ -120,6 +120,8 @@ namespace GameplayPrototype
             tutSwipes = new Queue<Vector2[]>();
             if (edit)
             {
+                // An editor level has no number, so winning its test play saves no progress.
+                currentlevelNum = 0;
                 currentlevel = new Level("Level" + level, level);
                 currentlevel.LoadEmptyLevel();
             }

@@ -32,6 +32,7 @@ public class GameFile
     }
     public void setStar(int level,int stars)
     {
+        if (level == 0) return;
         int index = (level - 1) * cat + 2;
         levelData[index]=stars;
     }
@@ -51,6 +52,7 @@ public class GameFile
     }
     public void setHighScore(int level,int score)
     {
+        if (level == 0) return;
         int index=(level-1)*cat+1;
         // Only a higher score replaces the stored one.
         if (highScore(level) < score)

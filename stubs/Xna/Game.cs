@@ -118,6 +118,7 @@ namespace Microsoft.Xna.Framework
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            Focus(); // takes the keys back from an editor window, even with no window manager
             if (e.Button == MouseButtons.Left) Mouse.Current = new MouseState(e.X, e.Y, Input.ButtonState.Pressed);
         }
 
