@@ -24,6 +24,16 @@ namespace GameplayPrototype.Tests
             ((NumericUpDown)form.Controls.Find(control, true)[0]).Value = value;
         }
 
+        /// <summary>Sets the open board dialog to deal only one kind of tile, then presses its OK.</summary>
+        private static void DealOnly(string weight)
+        {
+            edit_board dialog = Open<edit_board>();
+            foreach (string name in new[] { "run1w", "run2w", "jumpw", "turnw", "elephantw", "spiderw", "birdw", "waitw", "repeatw",
+                                            "run1", "run2", "jump", "turn", "elephant", "spider", "bird", "wait", "repeat" })
+                Set(dialog, name, name == weight ? 16 : 0);
+            Press(dialog, "button1");
+        }
+
         private static TestGame EditorOnTitle()
         {
             var game = new TestGame();
@@ -120,14 +130,8 @@ namespace GameplayPrototype.Tests
         {
             var game = EditorOnTitle();
             Press(GameEngine.editor, "boardButton");
-            edit_board dialog = Open<edit_board>();
-            Assert.Equal(14, ((NumericUpDown)dialog.Controls.Find("waitw", true)[0]).Value);
-            foreach (string weight in new[] { "run1w", "run2w", "jumpw", "turnw", "elephantw", "spiderw", "birdw", "repeatw" })
-                Set(dialog, weight, 0);
-            foreach (string guarantee in new[] { "run1", "jump", "turn" })
-                Set(dialog, guarantee, 0);
-            Set(dialog, "waitw", 16);
-            Press(dialog, "button1");
+            Assert.Equal(14, ((NumericUpDown)Open<edit_board>().Controls.Find("waitw", true)[0]).Value);
+            DealOnly("waitw");
 
             Assert.Equal(new[] { 0, 0, 0, 0, 0, 0, 0, 16, 0 }, GameEngine.currentlevel.boardNums);
             Assert.All(GameEngine.board.tiles.SelectMany(column => column), tile => Assert.Equal("wait", tile.getMove()));
@@ -165,21 +169,14 @@ namespace GameplayPrototype.Tests
         [Fact]
         public void PlaySavesTestPlaysToTheWinScreenAndGoesBackToTheEditor()
         {
-            var game = new TestGame();
-            game.Frames(1);
-            game.Click(595, 400);
-            game.Click(195, 265);
+            var game = TestGame.AtLevel(1);
             game.Click(1112, 303);
             game.Press(Keys.E);
             Place(game, 2, 7, "rockButton");
             Place(game, 2, 7, "requiredButton");
             Place(game, 3, 7, "exitButton");
             Press(GameEngine.editor, "boardButton");
-            edit_board dialog = Open<edit_board>();
-            Set(dialog, "run1w", 16);
-            foreach (string weight in new[] { "run2w", "jumpw", "turnw", "elephantw", "spiderw", "birdw", "waitw", "repeatw" })
-                Set(dialog, weight, 0);
-            Press(dialog, "button1");
+            DealOnly("run1w");
 
             Editor editor = GameEngine.editor;
             Press(editor, "playButton");

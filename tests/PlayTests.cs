@@ -43,10 +43,7 @@ namespace GameplayPrototype.Tests
         [Fact]
         public void LevelOneStoryTutorialAndTheTwoScriptedSwipesWin()
         {
-            var game = new TestGame();
-            game.Frames(1);
-            game.Click(595, 400);
-            game.Click(195, 265);
+            var game = TestGame.AtLevel(1, new GameFile());
             Assert.Equal("level1", GameEngine.currentlevel.name);
             game.Click(596, 546);                     // the tutorial's close is covered by the story
             game.Click(580, 577);                     // closes the story
@@ -71,12 +68,7 @@ namespace GameplayPrototype.Tests
         [Fact]
         public void SwipesOnLevelTwoWalkTheRobotToTheRockAndTheExit()
         {
-            var progress = new GameFile();
-            progress.unlock(2);
-            var game = new TestGame(progress);
-            game.Frames(1);
-            game.Click(595, 400);
-            game.Click(395, 265);
+            var game = TestGame.AtLevel(2);
             Assert.Equal("level2", GameEngine.currentlevel.name);
             game.Click(596, 546);
             Assert.Equal(Sky.ToArgb(), game.Pixel(200, 70).ToArgb());
@@ -90,12 +82,7 @@ namespace GameplayPrototype.Tests
         [Fact]
         public void AfterLevelOneTheNextLevelsTutorialStillCloses()
         {
-            var progress = new GameFile();
-            progress.unlock(2);
-            var game = new TestGame(progress);
-            game.Frames(1);
-            game.Click(595, 400);
-            game.Click(195, 265);
+            var game = TestGame.AtLevel(1);
             game.Click(1112, 303);                    // Menu, with the story still open
             game.Click(395, 265);
             Assert.Equal("level2", GameEngine.currentlevel.name);
@@ -135,12 +122,7 @@ namespace GameplayPrototype.Tests
         [Fact]
         public void MeetingAnEnemyLosesAndTheLoseScreenButtonsWork()
         {
-            var progress = new GameFile();
-            progress.unlock(2);
-            var game = new TestGame(progress);
-            game.Frames(1);
-            game.Click(595, 400);
-            game.Click(395, 265);
+            var game = TestGame.AtLevel(2);
             GameEngine.currentlevel.addEnemy(new Enemy(-1, 1, new Vector2(2, 7), 3));
             game.Run("move_1", "move_1");
             Assert.True(GameEngine.currentlevel.character.dead);
@@ -159,12 +141,7 @@ namespace GameplayPrototype.Tests
         [Fact]
         public void InGameButtons()
         {
-            var progress = new GameFile();
-            progress.unlockAll();
-            var game = new TestGame(progress);
-            game.Frames(1);
-            game.Click(595, 400);
-            game.Click(195, 265);
+            var game = TestGame.AtLevel(1);
             game.Frames(31);
             string before = Tiles(game);
             game.Click(1015, 215);                    // Shuffle does nothing on level 1's fixed board

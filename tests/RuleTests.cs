@@ -6,17 +6,6 @@ namespace GameplayPrototype.Tests
     /// <summary>The rules that the play jobs rest on.</summary>
     public class RuleTests
     {
-        private static TestGame LevelTwo()
-        {
-            var progress = new GameFile();
-            progress.unlock(2);
-            var game = new TestGame(progress);
-            game.Frames(1);
-            game.Click(595, 400);
-            game.Click(395, 265);
-            return game;
-        }
-
         [Fact]
         public void RobotWalksJumpsUpAStepAndFallsOffIt()
         {
@@ -114,7 +103,7 @@ namespace GameplayPrototype.Tests
             Assert.False(board.isAllowed(new Vector2(1, 1), new Vector2(1, 1)));
             Assert.False(board.isAllowed(new Vector2(1, 1), new Vector2(3, 1)));
 
-            var game = LevelTwo();
+            var game = TestGame.AtLevel(2);
             game.Swipe(0, 3, 1, 3);
             game.Settle();
             Assert.Equal(new Vector2(0, 7), GameEngine.currentlevel.character.tilePos);
@@ -129,10 +118,7 @@ namespace GameplayPrototype.Tests
         [Fact]
         public void TutorialBoardTakesOnlyTheWholeHighlightedPath()
         {
-            var game = new TestGame();
-            game.Frames(1);
-            game.Click(595, 400);
-            game.Click(195, 265);
+            var game = TestGame.AtLevel(1);
             game.Swipe(0, 1, 0, 2, 0, 3);
             game.Swipe(0, 0, 1, 1, 1, 2);
             game.Settle();
@@ -164,7 +150,7 @@ namespace GameplayPrototype.Tests
         [Fact]
         public void WinScreenAddsTheSwipeBonusAndGivesStars()
         {
-            var game = LevelTwo();
+            var game = TestGame.AtLevel(2);
             int[,] cases = { { 500, 2, 1060, 3 }, { 300, 4, 580, 1 }, { 700, 6, 700, 2 } };
             for (int i = 0; i < 3; i++)
             {

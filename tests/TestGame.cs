@@ -26,6 +26,24 @@ namespace GameplayPrototype.Tests
             Initialize();
         }
 
+        /// <summary>
+        /// A new game, clicked from the title into a level of the first select screen, with
+        /// levels 1 and 2 unlocked unless other progress is given.
+        /// </summary>
+        public static TestGame AtLevel(int level, GameFile progress = null)
+        {
+            if (progress == null)
+            {
+                progress = new GameFile();
+                progress.unlock(2);
+            }
+            var game = new TestGame(progress);
+            game.Frames(1);
+            game.Click(595, 400);
+            game.Click(195 + 200 * ((level - 1) % 5), 265 + 200 * ((level - 1) / 5));
+            return game;
+        }
+
         public void Frames(int count)
         {
             for (int i = 0; i < count; i++)
@@ -69,13 +87,15 @@ namespace GameplayPrototype.Tests
         }
 
         /// <summary>
-        /// An empty level in play: floor only, the robot at (0,7) facing right, as the editor makes
-        /// it, with the game on the play screen.
+        /// The editor's empty level (floor only, the robot at (0,7) facing right), opened with E on
+        /// the title, then played as the Play window starts it.
         /// </summary>
         public Level EmptyLevel()
         {
-            edit = true;
-            startUp(1);
+            gameState = 0;
+            Frames(1);
+            Press(Microsoft.Xna.Framework.Input.Keys.E);
+            editor.Close();
             edit = false;
             gameState = 1;
             return currentlevel;
