@@ -78,8 +78,6 @@ namespace Microsoft.Xna.Framework.Graphics
         public void Begin()
         {
             graphics = System.Drawing.Graphics.FromImage(device.BackBuffer);
-            graphics.InterpolationMode = InterpolationMode.NearestNeighbor;
-            graphics.PixelOffsetMode = PixelOffsetMode.Half;
         }
 
         public void End()

@@ -27,7 +27,6 @@ namespace Microsoft.Xna.Framework
         public bool Equals(Vector2 other) { return this == other; }
         public override bool Equals(object obj) { return obj is Vector2 && this == (Vector2)obj; }
         public override int GetHashCode() { return X.GetHashCode() * 31 + Y.GetHashCode(); }
-        public override string ToString() { return "{X:" + X + " Y:" + Y + "}"; }
     }
 
     public struct Vector3
@@ -62,7 +61,7 @@ namespace Microsoft.Xna.Framework
         public byte B;
         public byte A;
 
-        public Color(int r, int g, int b, int a = 255) { R = (byte)r; G = (byte)g; B = (byte)b; A = (byte)a; }
+        private Color(int r, int g, int b, int a = 255) { R = (byte)r; G = (byte)g; B = (byte)b; A = (byte)a; }
 
         private static Color Named(System.Drawing.Color c) { return new Color(c.R, c.G, c.B, c.A); }
 
