@@ -42,12 +42,7 @@ namespace Microsoft.Xna.Framework.Content
 
             if (typeof(T) == typeof(Texture2D))
             {
-                using (var image = Image.FromFile(file))
-                {
-                    var bitmap = new Bitmap(image.Width, image.Height, System.Drawing.Imaging.PixelFormat.Format32bppPArgb);
-                    using (var g = System.Drawing.Graphics.FromImage(bitmap)) g.DrawImage(image, 0, 0, image.Width, image.Height);
-                    asset = new Texture2D(bitmap);
-                }
+                using (var image = Image.FromFile(file)) asset = new Texture2D(new Bitmap(image));
             }
             else if (typeof(T) == typeof(SpriteFont))
             {

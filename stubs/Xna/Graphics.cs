@@ -28,7 +28,7 @@ namespace Microsoft.Xna.Framework.Graphics
     public class Texture2D
     {
         internal readonly Bitmap Bitmap;
-        private readonly Dictionary<string, Bitmap> drawn = new Dictionary<string, Bitmap>();
+        private readonly Dictionary<(int, float, float), Bitmap> drawn = new Dictionary<(int, float, float), Bitmap>();
 
         internal Texture2D(Bitmap bitmap) { Bitmap = bitmap; }
 
@@ -41,7 +41,7 @@ namespace Microsoft.Xna.Framework.Graphics
         /// </summary>
         internal Bitmap Prepared(Color color, Vector2 scale)
         {
-            string key = color.ToDrawing().ToArgb() + " " + scale.X + " " + scale.Y;
+            var key = (color.ToDrawing().ToArgb(), scale.X, scale.Y);
             Bitmap bitmap;
             if (drawn.TryGetValue(key, out bitmap)) return bitmap;
             bitmap = new Bitmap(Math.Max(1, (int)Math.Round(Width * scale.X)), Math.Max(1, (int)Math.Round(Height * scale.Y)), PixelFormat.Format32bppPArgb);
