@@ -127,7 +127,8 @@ namespace GameplayPrototype
             }
             else
             {
-                currentlevel = XMLParser.DeserializeFromXML("level" + level);
+                // Level 0 is an editor level in test play; it is read again by its saved name.
+                currentlevel = XMLParser.DeserializeFromXML(level == 0 ? currentlevel.name : "level" + level);
                 currentlevel.SetupLevel();
                 if (currentlevel.name == "level1")
                 {
@@ -556,7 +557,8 @@ namespace GameplayPrototype
                 restartCooldown = Convert.ToInt32(MathHelper.Clamp(restartCooldown - 1, 0, maxCooldown));
                 soundCooldown = Convert.ToInt32(MathHelper.Clamp(soundCooldown - 1, 0, maxCooldown));
 
-                // The board state machine and base.Update are skipped in edit mode.
+                // The board state machine and base.Update are skipped in edit mode, where the state
+                // goes back to idle so the next test play takes swipes.
                 if (!edit)
                 {
                     switch (boardState)
@@ -734,6 +736,7 @@ namespace GameplayPrototype
                     }
                     base.Update(gameTime);
                 }
+                else boardState = 0;
             }
             // Saved for edge detection; a press counts only when the previous frame was released.
             prevState = currState;

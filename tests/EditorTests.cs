@@ -167,7 +167,7 @@ namespace GameplayPrototype.Tests
         }
 
         [Fact]
-        public void PlaySavesTestPlaysToTheWinScreenAndGoesBackToTheEditor()
+        public void PlaySavesTestPlaysRestartsAndGoesBackToTheEditorAndToTheWinScreen()
         {
             var game = TestGame.AtLevel(1);
             game.Click(1112, 303);
@@ -175,6 +175,8 @@ namespace GameplayPrototype.Tests
             Place(game, 2, 7, "rockButton");
             Place(game, 2, 7, "requiredButton");
             Place(game, 3, 7, "exitButton");
+            ((CheckBox)GameEngine.editor.Controls.Find("enemyReverse", true)[0]).Checked = true;
+            Place(game, 1, 7, "enemyButton");
             Press(GameEngine.editor, "boardButton");
             DealOnly("run1w");
 
@@ -188,6 +190,26 @@ namespace GameplayPrototype.Tests
             Assert.Equal("Now Playing: playedlevel", play.Controls.Find("label1", true)[0].Text);
             Assert.Equal(1, GameEngine.gameState);
 
+            for (int attempt = 0; attempt < 2; attempt++)
+            {
+                if (attempt > 0)
+                {
+                    game.Click(485, 455);
+                    Assert.Equal("playedlevel", GameEngine.currentlevel.name);
+                    Assert.False(GameEngine.currentlevel.character.dead);
+                    Assert.Equal(new Vector2(0, 7), GameEngine.currentlevel.character.tilePos);
+                }
+                game.Swipe(0, 0, 1, 0, 2, 0);
+                game.Settle();
+                Assert.True(GameEngine.currentlevel.character.dead);
+                Assert.NotEmpty(Character.moves);
+            }
+
+            Press(play, "button1");
+            Place(game, 1, 7, "removeButton");
+            Press(GameEngine.editor, "playButton");
+            Press(Open<Save>(), "button1");
+            play = Open<Play>();
             game.Swipe(0, 0, 1, 0, 2, 0);
             game.Settle();
             game.Frames(2);
