@@ -490,15 +490,16 @@ namespace GameplayPrototype
         // method that manages swiping grid selection
         public void swipeMove(int posX, int posY) {
             currTile = convertToTile(posX, posY);
-            bool leftBound = posX > 2016;
+            bool leftBound = posX > originX + 336;
             bool rightBound = posX < originX;
-            bool bottomBound = posY > 1008;
+            bool bottomBound = posY > originY + 336;
             bool topBound = posY < originY;
 
             if (leftBound || rightBound || bottomBound || topBound)
             {
                 this.clearSwipe();
                 this.swiping = false;
+                return;
             }
 
             if (currTile.X < 0 || currTile.Y < 0 || currTile.X >= Board.blockNumX || currTile.Y >= Board.blockNumY)
@@ -521,7 +522,7 @@ namespace GameplayPrototype
             // A tutorial swipe must follow tutorialSwipe exactly. A wrong first tile clears the
             // swipe, and check blocks any tile that is not the next expected position.
             if (isFixed){
-                if (sequence.Count>0 && tutorialSwipe[0] != sequence[0].getPosition())
+                if (sequence.Count>0 && (tutorialSwipe.Count == 0 || tutorialSwipe[0] != sequence[0].getPosition()))
                 {
                     swiping = false;
                     clearSwipe();

@@ -236,8 +236,8 @@ namespace GameplayPrototype
 
         public Vector2 getNextPosition()
         {
-            // Always steps along X, even for a vertical mover (type 2).
-            return new Vector2(tilePos.X + direction, tilePos.Y);
+            // A vertical mover (type 2) steps along Y, the others along X.
+            return type == 2 ? new Vector2(tilePos.X, tilePos.Y + direction) : new Vector2(tilePos.X + direction, tilePos.Y);
         }
 
         public void setPosition(Vector2 pos)

@@ -71,9 +71,9 @@ namespace GameplayPrototype
             // Crossing 84 pixels up or down counts as arrival.
             if (this.position.Y <= this.pixPosOfLastBlock.Y - 84f || position.Y >= this.pixPosOfLastBlock.Y + 84f)
             {
-                // The snap always lands one block above the last block, whichever way the
-                // threshold was crossed. Without isCharacter, position stays as it is.
-                if (isCharacter) position=new Vector2(this.pixPosOfLastBlock.X, this.pixPosOfLastBlock.Y - 84f);
+                // The snap lands one block above or below the last block, the way the threshold
+                // was crossed. Without isCharacter, position stays as it is.
+                if (isCharacter) position=new Vector2(this.pixPosOfLastBlock.X, this.pixPosOfLastBlock.Y + (position.Y < this.pixPosOfLastBlock.Y ? -84f : 84f));
                 return true;
             }
             else return false;

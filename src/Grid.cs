@@ -102,9 +102,9 @@ namespace GameplayPrototype
         public bool blockedDiagonally(Vector2 tilePos, int direction)
         {
             // Checks the cell one row up and one column along direction, e.g. (3,5) with direction
-            // 1 looks at (4,4).
+            // 1 looks at (4,4). Past either side edge counts as blocked, as in blockedInFront.
             Vector2 cornerPos = tilePos + new Vector2(0, -1);
-            return thickPlatformInFront(cornerPos, direction);
+            return xIsOutOfBounds(cornerPos + new Vector2(direction, 0)) || thickPlatformInFront(cornerPos, direction);
         }
 
         private bool xIsOutOfBounds(Vector2 tilePos)
@@ -127,7 +127,7 @@ namespace GameplayPrototype
         private bool thickPlatformInFront(Vector2 tilePos, int direction)
         {
             // Only tilePos is bounds-checked; the neighbour at X + direction must also exist,
-            // which blockedInFront ensures by testing it first.
+            // which blockedInFront and blockedDiagonally ensure by testing it first.
             if (outOfBounds(tilePos))
             {
                 return true;

@@ -32,10 +32,10 @@ namespace GameplayPrototype
         public static Level OpenFromXML(String filename)
         {
             XmlSerializer desrializer = new XmlSerializer(typeof(Level));
-            TextReader reader = new StreamReader(filename);
-            Level returnFile = (Level)desrializer.Deserialize(reader);
-            reader.Close();
-            return returnFile;
+            using (TextReader reader = new StreamReader(filename))
+            {
+                return (Level)desrializer.Deserialize(reader);
+            }
         }
 /**************game save file stuff*****************/
         public static void writeGameFile(GameFile file, String name)
@@ -52,10 +52,10 @@ namespace GameplayPrototype
         public static GameFile readGameFile(String name)
         {
             XmlSerializer desrializer = new XmlSerializer(typeof(GameFile));
-            TextReader reader = new StreamReader("./content/XML/" + name + ".xml");
-            GameFile returnFile = (GameFile)desrializer.Deserialize(reader);
-            reader.Close();
-            return returnFile;
+            using (TextReader reader = new StreamReader("./content/XML/" + name + ".xml"))
+            {
+                return (GameFile)desrializer.Deserialize(reader);
+            }
         }
     }
 }

@@ -124,6 +124,19 @@ namespace GameplayPrototype.Tests
             game.Settle();
             Assert.Equal(new Vector2(0, 7), GameEngine.currentlevel.character.tilePos);
             Assert.Equal(0, GameEngine.board.totalSwipes);
+
+            // With the exit out of reach the two scripted paths leave the level unwon and no path
+            // highlighted; a further swipe is then not taken.
+            GameEngine.currentlevel.exit = new Vector2(-2, 0);
+            game.Swipe(0, 0, 1, 1, 1, 2, 2, 2, 3, 1, 3, 0, 2, 0);
+            game.Settle();
+            game.Swipe(1, 3, 1, 2, 2, 2, 3, 1, 3, 0, 2, 0, 1, 0);
+            game.Settle();
+            Assert.Equal(0, GameEngine.board.tutCount());
+            game.Swipe(0, 0, 0, 1, 0, 2);
+            game.Settle();
+            Assert.Equal(2, GameEngine.board.totalSwipes);
+            Assert.False(GameEngine.currentlevel.character.win);
         }
 
         [Fact]
