@@ -490,9 +490,9 @@ namespace GameplayPrototype
         // method that manages swiping grid selection
         public void swipeMove(int posX, int posY) {
             currTile = convertToTile(posX, posY);
-            bool leftBound = posX > originX + 336;
+            bool leftBound = posX > originX + pixelWidth;
             bool rightBound = posX < originX;
-            bool bottomBound = posY > originY + 336;
+            bool bottomBound = posY > originY + pixelHeight;
             bool topBound = posY < originY;
 
             if (leftBound || rightBound || bottomBound || topBound)
