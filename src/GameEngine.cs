@@ -273,7 +273,7 @@ namespace GameplayPrototype
             // effect Play call.
             if (soundOn)
             {
-                MediaPlayer.Volume = 20f;
+                MediaPlayer.Volume = 1f;
                 volume = .15f;
             }
             else
