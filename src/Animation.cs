@@ -56,11 +56,11 @@ namespace GameplayPrototype
          *				FrameCount	        the number of frames in the animation
          *				TimePerFrame        the amount of time (in seconds)
          */ 
-        public void Load(ContentManager content, string asset,int FrameCount, float TimeperFrame)
+        public void Load(ContentManager content, string asset,int FrameCount, float TimePerFrame)
         {
             this.framecount = FrameCount;
             this.myTexture = content.Load<Texture2D>(asset);
-            this.TimePerFrame = TimeperFrame;
+            this.TimePerFrame = TimePerFrame;
             this.Frame = 0;
             this.lastFrame = 0;
             this.TotalElapsed = 0;

@@ -490,8 +490,8 @@ namespace GameplayPrototype
         // method that manages swiping grid selection
         public void swipeMove(int posX, int posY) {
             currTile = convertToTile(posX, posY);
-            bool leftBound = posX > originX + pixelWidth;
-            bool rightBound = posX < originX;
+            bool rightBound = posX > originX + pixelWidth;
+            bool leftBound = posX < originX;
             bool bottomBound = posY > originY + pixelHeight;
             bool topBound = posY < originY;
 

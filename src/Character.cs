@@ -634,44 +634,44 @@ namespace GameplayPrototype
             if (!finishCrumble) Crumble(spriteBatch, gameTime, new Vector2(crumbleX, crumbleY));
 
             Vector2 offset1 = new Vector2(0, 0);
-            Animation temp1, temp2, temp3, temp4, temp5;
+            Animation blink_ani, alert_ani, walk_ani, turn_ani, jump_ani;
             Color tintcolor = Color.White;
             // costume1 uses the elephant sprites, costume2 the spider sprites and costume3 the
             // bird sprites. The order only matters if more than one counter is above 0.
             if (costume1 > 0)
             {
-                temp1 = Character.blinkcycle_e;
-                temp2 = Character.alertcycle_e;
-                temp3 = Character.walkcycle_e;
-                temp4 = Character.turncycle_e;
-                temp5 = Character.jumpcycle_e;
+                blink_ani = Character.blinkcycle_e;
+                alert_ani = Character.alertcycle_e;
+                walk_ani = Character.walkcycle_e;
+                turn_ani = Character.turncycle_e;
+                jump_ani = Character.jumpcycle_e;
                 offset1 = new Vector2(0, 6);
             }
             else if (costume2 > 0)
             {
-                temp1 = Character.blinkcycle_s;
-                temp2 = Character.alertcycle_s;
-                temp3 = Character.walkcycle_s;
-                temp4 = Character.turncycle_s;
-                temp5 = Character.jumpcycle_s;
+                blink_ani = Character.blinkcycle_s;
+                alert_ani = Character.alertcycle_s;
+                walk_ani = Character.walkcycle_s;
+                turn_ani = Character.turncycle_s;
+                jump_ani = Character.jumpcycle_s;
                 offset1 = new Vector2(0, 6);
             }
             else if (costume3 > 0)
             {
-                temp1 = Character.blinkcycle_b;
-                temp2 = Character.alertcycle_b;
-                temp3 = Character.walkcycle_b;
-                temp4 = Character.turncycle_b;
-                temp5 = Character.jumpcycle_b;
+                blink_ani = Character.blinkcycle_b;
+                alert_ani = Character.alertcycle_b;
+                walk_ani = Character.walkcycle_b;
+                turn_ani = Character.turncycle_b;
+                jump_ani = Character.jumpcycle_b;
                 offset1 = new Vector2(0, 6);
             }
             else
             {
-                temp1 = Character.blinkcycle;
-                temp2 = Character.alertcycle;
-                temp3 = Character.walkcycle;
-                temp4 = Character.turncycle;
-                temp5 = Character.jumpcycle;
+                blink_ani = Character.blinkcycle;
+                alert_ani = Character.alertcycle;
+                walk_ani = Character.walkcycle;
+                turn_ani = Character.turncycle;
+                jump_ani = Character.jumpcycle;
                 offset1 = new Vector2(0, 6);
             }
 
@@ -685,26 +685,26 @@ namespace GameplayPrototype
                 return;
             }
                 else if (this.win)
-                    Animate(spriteBatch, gameTime, temp1, tintcolor, offset1);
+                    Animate(spriteBatch, gameTime, blink_ani, tintcolor, offset1);
                 else if (this.blocked)
-                    Animate(spriteBatch, gameTime, temp2, tintcolor, new Vector2(0, 6));
+                    Animate(spriteBatch, gameTime, alert_ani, tintcolor, new Vector2(0, 6));
                 else if (this.state == 1 || (this.state == 0 && moves.Count > 0 && moves.Peek().Equals("move_1") && GameEngine.currentlevel.grid.isGrounded(tilePos) && !GameEngine.currentlevel.grid.blockedInFront(tilePos, direction)))
-                    Animate(spriteBatch, gameTime, temp3, tintcolor, offset1);
+                    Animate(spriteBatch, gameTime, walk_ani, tintcolor, offset1);
                 else if (this.state == 3)
-                    Animate(spriteBatch, gameTime, temp4, tintcolor, new Vector2(0, 6));
+                    Animate(spriteBatch, gameTime, turn_ani, tintcolor, new Vector2(0, 6));
                 else if (this.state == 4)
-                    Animate(spriteBatch, gameTime, temp5, tintcolor, offset1);
+                    Animate(spriteBatch, gameTime, jump_ani, tintcolor, offset1);
                 else
-                    Animate(spriteBatch, gameTime, temp1, tintcolor, offset1);
+                    Animate(spriteBatch, gameTime, blink_ani, tintcolor, offset1);
             
         }
         public void Animate(SpriteBatch spriteBatch, GameTime gameTime, Animation ani, Color c, Vector2 offset)
         {
 
             // Direction 1 draws the sheet as it is; direction -1 mirrors it.
-            bool flipped = (direction == 1);
+            bool faceRight = (direction == 1);
             Vector2 pos = position + offset;
-            ani.DrawFrame(spriteBatch, pos, flipped, c);
+            ani.DrawFrame(spriteBatch, pos, faceRight, c);
             // Rebuilds elapsed seconds at millisecond resolution. A 16.67 ms frame gives 0.016 s.
             float t = (float)gameTime.ElapsedGameTime.Seconds + (float)gameTime.ElapsedGameTime.Milliseconds / 1000.0f;
             if (isFrozen) ani.UpdateFrame(0);
@@ -712,8 +712,8 @@ namespace GameplayPrototype
         }
         public void Crumble(SpriteBatch spriteBatch, GameTime gameTime, Vector2 pos)
         {
-            bool flipped = true;
-            crumble_ani.DrawFrame(spriteBatch, pos, flipped, Color.LightBlue);
+            bool faceRight = true;
+            crumble_ani.DrawFrame(spriteBatch, pos, faceRight, Color.LightBlue);
             float t = (float)gameTime.ElapsedGameTime.Seconds + (float)gameTime.ElapsedGameTime.Milliseconds / 1000.0f;
             crumble_ani.UpdateFrame(t);
             // lastFrame is 5 only right after frame 5 wraps to 0, so the full six-frame cycle has
@@ -726,8 +726,8 @@ namespace GameplayPrototype
         }
         public void DieAni(SpriteBatch spriteBatch, GameTime gameTime, Vector2 pos)
         {
-            bool flipped = (direction == 1);
-            deadcycle.DrawFrame(spriteBatch, pos, flipped, Color.White);
+            bool faceRight = (direction == 1);
+            deadcycle.DrawFrame(spriteBatch, pos, faceRight, Color.White);
             float t = (float)gameTime.ElapsedGameTime.Seconds + (float)gameTime.ElapsedGameTime.Milliseconds / 1000.0f;
             deadcycle.UpdateFrame(t);
             if (deadcycle.getLastFrame() == 5)

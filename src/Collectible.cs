@@ -84,21 +84,21 @@ namespace GameplayPrototype
             // Seconds holds only the whole-second part of the elapsed time, so the milliseconds
             // are added back as a fraction.
             float secs = gameTime.ElapsedGameTime.Seconds + gameTime.ElapsedGameTime.Milliseconds/1000f;
-            float secs2 = 1;
+            float count = 1;
             switch (type)
             {
                 case 1:
-                    secs2 = GameEngine.currentlevel.grid.numGoldCollectibles;
+                    count = GameEngine.currentlevel.grid.numGoldCollectibles;
                     break;
                 case 2:
-                    secs2 = GameEngine.currentlevel.grid.numGreenCollectibles;
+                    count = GameEngine.currentlevel.grid.numGreenCollectibles;
                     break;
             }
 
             // Each rock of a type advances the shared animation, so the step is split by their
             // count to keep one rate overall. Three gold rocks with 16 ms elapsed each add about
             // 5.3 ms, 16 ms in total. A count of zero uses the full time.
-            var newsecs = secs2 == 0 ? secs : secs/secs2;
+            var newsecs = count == 0 ? secs : secs/count;
 
             // A frozen character holds the current frame but still draws it.
             if (GameEngine.currentlevel.character.isFrozen)

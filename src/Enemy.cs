@@ -252,20 +252,20 @@ namespace GameplayPrototype
 
         public void DrawPath(SpriteBatch spriteBatch, GameTime gameTime)
         {
-            float alpha;
+            float scale;
             switch (type)
             {
                 case 1: //elephant
-                    alpha = 17f / 100f;
+                    scale = 17f / 100f;
                     // One faint footprint per tile of the patrol range, drawn at 17% scale with
                     // offsets of 35 px for the elephant and 20 px for the bird.
                     for (int i = 0; i < patrolRange; i++)
                         spriteBatch.Draw(elephant_path, path_start + new Vector2(i * 84, 35),
-                            null, Color.White, 0, Vector2.Zero, alpha, SpriteEffects.None, 1);
+                            null, Color.White, 0, Vector2.Zero, scale, SpriteEffects.None, 1);
                     break;
 
                 case 2: //spider
-                    alpha = 17f / 100f;
+                    scale = 17f / 100f;
                     Texture2D current_path;
                     Texture2D current_top;
 
@@ -283,18 +283,18 @@ namespace GameplayPrototype
                     // The spider trail draws a top piece on the first tile, then one web tile for
                     // each remaining tile of the range. It always draws downward from path_start,
                     // and the arrow art follows the direction.
-                    spriteBatch.Draw(current_top, path_start, null, Color.White, 0, Vector2.Zero, alpha, SpriteEffects.None, 1);
+                    spriteBatch.Draw(current_top, path_start, null, Color.White, 0, Vector2.Zero, scale, SpriteEffects.None, 1);
 
                     for (int i = 1; i < patrolRange; i++)
                         spriteBatch.Draw(current_path, path_start + new Vector2(0, i * 84),
-                            null, Color.White, 0, Vector2.Zero, alpha, SpriteEffects.None, 1);
+                            null, Color.White, 0, Vector2.Zero, scale, SpriteEffects.None, 1);
                     break;
 
                 case 3: //bird
-                    alpha = 17f / 100f;
+                    scale = 17f / 100f;
                     for (int i = 0; i < patrolRange; i++)
                         spriteBatch.Draw(bird_path, path_start + new Vector2(i * 84, 20),
-                            null, Color.White, 0, Vector2.Zero, alpha, SpriteEffects.None, 1);
+                            null, Color.White, 0, Vector2.Zero, scale, SpriteEffects.None, 1);
                     break;
 
                 default:
@@ -305,7 +305,7 @@ namespace GameplayPrototype
         public void Animate(SpriteBatch spriteBatch, GameTime gameTime, int type, Color c)
         {
             Animation current_ani;
-            float elephant_turn_offset = 0f;
+            float elephant_offset = 0f;
             switch (type)
             {
                 case 1:
@@ -314,7 +314,7 @@ namespace GameplayPrototype
                     else
                         current_ani = movement;
                     // The elephant is drawn 5 px lower in both its walk and turn animations.
-                    elephant_turn_offset = 5f;
+                    elephant_offset = 5f;
                     break;
 
                 case 2:
@@ -329,23 +329,23 @@ namespace GameplayPrototype
                     break;
             }
 
-            // Direction 1 draws the sprite mirrored.
-            bool flip = direction == 1;
+            // Direction 1 draws the sheet as it is; direction -1 mirrors it.
+            bool faceRight = direction == 1;
             
             // The position is truncated to whole pixels so sprites land on the pixel grid.
             float x = (int)position.X;
             float y = (int)position.Y;
 
-            Vector2 draw_position = new Vector2(x, y + elephant_turn_offset);
-            current_ani.DrawFrame(spriteBatch, draw_position, flip, c);
+            Vector2 draw_position = new Vector2(x, y + elephant_offset);
+            current_ani.DrawFrame(spriteBatch, draw_position, faceRight, c);
 
-            float crawl;
+            float elapsed;
             // The delta is whole seconds plus the milliseconds part, e.g. 16 ms gives 0.016. When
             // Seconds is 0 the two branches give the same result.
             if (gameTime.ElapsedGameTime.Seconds == 0)
-                crawl = gameTime.ElapsedGameTime.Milliseconds / (float)1000f;
+                elapsed = gameTime.ElapsedGameTime.Milliseconds / (float)1000f;
             else
-                crawl = gameTime.ElapsedGameTime.Seconds + gameTime.ElapsedGameTime.Milliseconds / (float)1000f;
+                elapsed = gameTime.ElapsedGameTime.Seconds + gameTime.ElapsedGameTime.Milliseconds / (float)1000f;
 
 
 
@@ -355,7 +355,7 @@ namespace GameplayPrototype
             // delta is 0 and the current frame holds.
             current_ani.UpdateFrame(!GameEngine.currentlevel.character.isFrozen
                 && ((GameEngine.currentlevel.grid.isGrounded(GameEngine.currentlevel.character.tilePos) && ani_state != 0 && GameEngine.currentlevel.character.dead == false && GameEngine.currentlevel.character.win == false) || type != 1)
-                && ((!GameEngine.currentlevel.character.dead && !GameEngine.currentlevel.character.win && GameEngine.currentlevel.grid.isGrounded(GameEngine.currentlevel.character.tilePos)) || !turning) ? (float)crawl : 0f);
+                && ((!GameEngine.currentlevel.character.dead && !GameEngine.currentlevel.character.win && GameEngine.currentlevel.grid.isGrounded(GameEngine.currentlevel.character.tilePos)) || !turning) ? (float)elapsed : 0f);
         }
     }
 }

@@ -651,17 +651,17 @@ namespace GameplayPrototype
                             }
                             else
                             {
-                                var throwerror = false;
+                                var showError = false;
                                 // Swipe errors are shown only on levels 2 to 5; the loop tests
                                 // "level2" through "level5".
                                 for (int i = 2; i < 6; i++)
                                 {
                                     if (currentlevel.name == "level" + i)
                                     {
-                                        throwerror = true;
+                                        showError = true;
                                     }
                                 }
-                                if (count > 0 && throwerror) { board.setSwipeError(); }
+                                if (count > 0 && showError) { board.setSwipeError(); }
                                 board.swiping = false;
                                 board.clearSwipe();
                                 boardState = 0;

@@ -77,7 +77,7 @@ namespace GameplayPrototype
         //current mission
         int mission;
         //current highlighted level
-        int hightlighted;
+        int highlighted;
 
         public bool onMenu = false;
         public bool onSound = false;
@@ -179,9 +179,9 @@ namespace GameplayPrototype
             // In mission 2, Draw places every tile 80 px lower, so the mouse Y is moved up by the
             // same 80 before hit testing.
             if(mission == 1)
-                hightlighted = levelClicked((float)state.X, (float)state.Y); //calculates if hover
+                highlighted = levelClicked((float)state.X, (float)state.Y); //calculates if hover
             else
-                hightlighted = levelClicked((float)state.X, (float)state.Y-80); //calculates if hover
+                highlighted = levelClicked((float)state.X, (float)state.Y-80); //calculates if hover
 
             //because they're 43x43, and scaled
             onMenu = state.X > 1095 && state.X < 1138 && state.Y > 600 && state.Y < 643; //calculates if hover
@@ -196,10 +196,10 @@ namespace GameplayPrototype
             {
                 // Only levels 1 to 15 can be opened. 0 means no tile is under the mouse. Mission 2
                 // tiles 16 to 20 are neither drawn nor clickable.
-                if (hightlighted < 16 && hightlighted > 0 && GameEngine.gamefile.isUnlocked(hightlighted))
+                if (highlighted < 16 && highlighted > 0 && GameEngine.gamefile.isUnlocked(highlighted))
                 {
                     GameEngine.button.Play(GameEngine.volume, 0.0f, 0.0f);
-                    GameEngine.currentlevelNum = hightlighted;
+                    GameEngine.currentlevelNum = highlighted;
                     GameEngine.gameState = 1;
                     GameEngine.edit = false;
                     startup = true;
@@ -479,7 +479,7 @@ namespace GameplayPrototype
                     Color tint;
                     // Tan tint marks the hovered tile. Locked tiles are always drawn in white, so
                     // only unlocked ones show it.
-                    if (hightlighted == num)
+                    if (highlighted == num)
                         tint = Color.Tan;
                     else
                         tint = Color.White;

@@ -146,17 +146,17 @@ namespace GameplayPrototype
             ani.DrawFrame(spriteBatch, drawPosition, true, c);
             //the animation is shared by all platforms of this kind, so split the elapsed time between them:
             float t = gameTime.ElapsedGameTime.Seconds + gameTime.ElapsedGameTime.Milliseconds / 1000f;
-            float time;
+            float count;
             switch (this.special)
             {
                 case (2):
-                    time = GameEngine.currentlevel.grid.numHotPlatforms;
+                    count = GameEngine.currentlevel.grid.numHotPlatforms;
                     break;
                 case (3):
-                    time = GameEngine.currentlevel.grid.numCrumblingPlatforms;
+                    count = GameEngine.currentlevel.grid.numCrumblingPlatforms;
                     break;
                 default:
-                    time = 1;
+                    count = 1;
                     break;
             }
             
@@ -165,13 +165,13 @@ namespace GameplayPrototype
             {
                 ani.UpdateFrame(0);
             }
-            else if (time == 0)
+            else if (count == 0)
             {
                 ani.UpdateFrame(t);
             }
             else
             {
-                ani.UpdateFrame(t / time);
+                ani.UpdateFrame(t / count);
             }
         }
 

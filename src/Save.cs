@@ -13,18 +13,18 @@ namespace GameplayPrototype
         private Label label1;
         private IContainer components = null;
         private Level level;
-        private String s;
+        private String followUp;
 
         /// <summary>
-        /// s picks the follow-up: "play" opens a Play window after saving.
+        /// followUp picks what comes next: "play" opens a Play window after saving.
         /// </summary>
-        public Save(Level l, String s)
+        public Save(Level l, String followUp)
         {
             this.InitializeComponent();
             this.TopMost = true;
             this.level = l;
             this.textBox1.Text = l.name;
-            this.s = s;
+            this.followUp = followUp;
           
         }
 
@@ -78,7 +78,7 @@ namespace GameplayPrototype
             level.name = textBox1.Text;
             level.LeveltoXML();
             GameEngine.editor.Text = "Editor: " + GameEngine.currentlevel.name;
-            if (s == "play")
+            if (followUp == "play")
             {
                 Play p = new Play();
                 p.Text = "Editor: " + GameEngine.currentlevel.name;

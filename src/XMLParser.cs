@@ -31,10 +31,10 @@ namespace GameplayPrototype
         /// </summary>
         public static Level OpenFromXML(String filename)
         {
-            XmlSerializer desrializer = new XmlSerializer(typeof(Level));
+            XmlSerializer deserializer = new XmlSerializer(typeof(Level));
             using (TextReader reader = new StreamReader(filename))
             {
-                return (Level)desrializer.Deserialize(reader);
+                return (Level)deserializer.Deserialize(reader);
             }
         }
 /**************game save file stuff*****************/
@@ -51,10 +51,10 @@ namespace GameplayPrototype
         /// </summary>
         public static GameFile readGameFile(String name)
         {
-            XmlSerializer desrializer = new XmlSerializer(typeof(GameFile));
+            XmlSerializer deserializer = new XmlSerializer(typeof(GameFile));
             using (TextReader reader = new StreamReader("./content/XML/" + name + ".xml"))
             {
-                return (GameFile)desrializer.Deserialize(reader);
+                return (GameFile)deserializer.Deserialize(reader);
             }
         }
     }

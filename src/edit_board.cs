@@ -34,7 +34,7 @@ namespace GameplayPrototype
             wait.Value = reqs[7];
             repeat.Value = reqs[8];
         }
-        public void loadefaults()
+        public void loadDefaults()
         {
 
         }
