@@ -37,7 +37,7 @@ namespace GameplayPrototype
             tilePos = pos;
             // Pixel position is relative to the board, at 84 px per tile: tile (2,1) gives
             // (168,84).
-            position = tilePos * 84;
+            position = tilePos * GameObject.BLOCKSIZE;
             this.type = type;
 
         }

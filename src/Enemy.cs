@@ -42,7 +42,7 @@ namespace GameplayPrototype
         public Enemy(int direction, int type, Vector2 tilePos, int patrolRange)
         {
             // Pixel position is the tile coordinate times the 84-pixel tile size.
-            this.position = tilePos * 84f;
+            this.position = tilePos * BLOCKSIZE;
             this.tilePos = tilePos;
             this.direction = direction;
             this.type = type;
@@ -57,7 +57,7 @@ namespace GameplayPrototype
                 // it, so the trail covers the whole lane. For direction 1 it starts at the spider
                 // itself.
                 if (direction == -1)
-                    path_start = 84f * (tilePos + new Vector2(0, -patrolRange + 1));
+                    path_start = BLOCKSIZE * (tilePos + new Vector2(0, -patrolRange + 1));
                 else
                     path_start = this.position;
             }//spider
@@ -67,7 +67,7 @@ namespace GameplayPrototype
                 // to the left. For example, tile (5,2) with range 3 gives path_start = 84 * (3,2)
                 // = (252,168).
                 if (direction == -1)
-                    path_start = 84f * (tilePos + new Vector2(-patrolRange + 1, 0));
+                    path_start = BLOCKSIZE * (tilePos + new Vector2(-patrolRange + 1, 0));
                 else
                     path_start = this.position;
             }//elephant & bird
@@ -260,7 +260,7 @@ namespace GameplayPrototype
                     // One faint footprint per tile of the patrol range, drawn at 17% scale with
                     // offsets of 35 px for the elephant and 20 px for the bird.
                     for (int i = 0; i < patrolRange; i++)
-                        spriteBatch.Draw(elephant_path, path_start + new Vector2(i * 84, 35),
+                        spriteBatch.Draw(elephant_path, path_start + new Vector2(i * BLOCKSIZE, 35),
                             null, Color.White, 0, Vector2.Zero, scale, SpriteEffects.None, 1);
                     break;
 
@@ -286,14 +286,14 @@ namespace GameplayPrototype
                     spriteBatch.Draw(current_top, path_start, null, Color.White, 0, Vector2.Zero, scale, SpriteEffects.None, 1);
 
                     for (int i = 1; i < patrolRange; i++)
-                        spriteBatch.Draw(current_path, path_start + new Vector2(0, i * 84),
+                        spriteBatch.Draw(current_path, path_start + new Vector2(0, i * BLOCKSIZE),
                             null, Color.White, 0, Vector2.Zero, scale, SpriteEffects.None, 1);
                     break;
 
                 case 3: //bird
                     scale = 17f / 100f;
                     for (int i = 0; i < patrolRange; i++)
-                        spriteBatch.Draw(bird_path, path_start + new Vector2(i * 84, 20),
+                        spriteBatch.Draw(bird_path, path_start + new Vector2(i * BLOCKSIZE, 20),
                             null, Color.White, 0, Vector2.Zero, scale, SpriteEffects.None, 1);
                     break;
 

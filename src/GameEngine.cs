@@ -541,7 +541,7 @@ namespace GameplayPrototype
                             int xpos2 = Convert.ToInt32(MathHelper.Clamp((xPos - xPos % blockSize) / blockSize, 0, 11));
                             // Only clicks left of the side menu (ten blocks, 840 px) select a
                             // cell, so the menu area never moves the editor selection.
-                            if (currState.X > 0 && currState.X < 10 * blockSize && currState.Y > 0 && currState.Y < 672)
+                            if (currState.X > 0 && currState.X < 10 * blockSize && currState.Y > 0 && currState.Y < pixelHeight)
                             {
                                 editor.setPos(xpos2, ypos2);
                                 // The selection offset is stored negated, in pixels.

@@ -37,7 +37,7 @@ namespace GameplayPrototype
         {
             // Arrival means moving 84 pixels, one block, either way from the last block's X.
             // Position is not snapped here, so any overshoot stays.
-            return (this.position.X >= this.pixPosOfLastBlock.X + 84f || this.position.X <= this.pixPosOfLastBlock.X - 84f);
+            return (this.position.X >= this.pixPosOfLastBlock.X + BLOCKSIZE || this.position.X <= this.pixPosOfLastBlock.X - BLOCKSIZE);
         }
 
         /// <summary>
@@ -49,13 +49,13 @@ namespace GameplayPrototype
         public bool reachedNextDiagonalBlock(int direction)
         {
             //X has gone either one block to the left or right and Y is one block above from when object began moving
-            if ((position.X >= pixPosOfLastBlock.X + 84f - 0.01f || position.X <= pixPosOfLastBlock.X - 84f + 0.01f) && position.Y <= pixPosOfLastBlock.Y - 84f)
+            if ((position.X >= pixPosOfLastBlock.X + BLOCKSIZE - 0.01f || position.X <= pixPosOfLastBlock.X - BLOCKSIZE + 0.01f) && position.Y <= pixPosOfLastBlock.Y - BLOCKSIZE)
             {
                 // Only upward diagonals count, since Y must be at least 84 above. The 0.01 pixel
                 // allowance on X lets float error still count as arrival. Snapping to the exact
                 // block then stops that error building up across moves. Side comes from the
                 // parameter, not the direction field.
-                position = new Vector2(pixPosOfLastBlock.X + direction * 84f, pixPosOfLastBlock.Y - 84f); //one block diagonal
+                position = new Vector2(pixPosOfLastBlock.X + direction * BLOCKSIZE, pixPosOfLastBlock.Y - BLOCKSIZE); //one block diagonal
                 return true;
             }
             else return false;
@@ -69,11 +69,11 @@ namespace GameplayPrototype
         public bool reachedNextVerticalBlock(Boolean isCharacter)
         {
             // Crossing 84 pixels up or down counts as arrival.
-            if (this.position.Y <= this.pixPosOfLastBlock.Y - 84f || position.Y >= this.pixPosOfLastBlock.Y + 84f)
+            if (this.position.Y <= this.pixPosOfLastBlock.Y - BLOCKSIZE || position.Y >= this.pixPosOfLastBlock.Y + BLOCKSIZE)
             {
                 // The snap lands one block above or below the last block, the way the threshold
                 // was crossed. Without isCharacter, position stays as it is.
-                if (isCharacter) position=new Vector2(this.pixPosOfLastBlock.X, this.pixPosOfLastBlock.Y + (position.Y < this.pixPosOfLastBlock.Y ? -84f : 84f));
+                if (isCharacter) position=new Vector2(this.pixPosOfLastBlock.X, this.pixPosOfLastBlock.Y + (position.Y < this.pixPosOfLastBlock.Y ? -BLOCKSIZE : BLOCKSIZE));
                 return true;
             }
             else return false;

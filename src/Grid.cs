@@ -13,7 +13,7 @@ namespace GameplayPrototype
     public class Grid
     {
         public const int blockNumX = GameEngine.blockNumX;
-        public const int blockNumY = 8;
+        public const int blockNumY = GameEngine.blockNumY;
 
         public List<List<Block>> blocks = new List<List<Block>>();
         /// <summary>

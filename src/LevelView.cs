@@ -43,7 +43,7 @@ namespace GameplayPrototype
 			
 			// 84-pixel cells with no screen offset, unlike Tile, and raised 8 pixels; the scale of
 			// 0.882 comes to about 74 pixels if the source image is 84.
-			Vector2 exitPosition = new Vector2(level.exit.X*84, level.exit.Y*84-8);
+			Vector2 exitPosition = new Vector2(level.exit.X*GameObject.BLOCKSIZE, level.exit.Y*GameObject.BLOCKSIZE-8);
             // The open exit is shown only once the character's got flag is set.
             if (level.character.got)
             {
@@ -61,10 +61,10 @@ namespace GameplayPrototype
                 foreach (Block b in ls) b.DrawPath(spriteBatch, gameTime);
             }
             foreach (List<Block> ls in level.grid.blocks) {
-                foreach (Block b in ls) b.DrawPlatform(spriteBatch, gameTime, 84, 0, 0);
+                foreach (Block b in ls) b.DrawPlatform(spriteBatch, gameTime, GameEngine.blockSize, GameEngine.originX, GameEngine.originY);
             }
             foreach (List<Block> ls in level.grid.blocks) {
-                foreach (Block b in ls) b.Draw(spriteBatch, gameTime, 84, 0, 0);
+                foreach (Block b in ls) b.Draw(spriteBatch, gameTime, GameEngine.blockSize, GameEngine.originX, GameEngine.originY);
             }
         }
     }

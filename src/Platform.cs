@@ -32,7 +32,7 @@ namespace GameplayPrototype
         {
             this.tilePos = pos;
             // Tiles are 84 pixels apart, e.g. tile (2,5) sits at (168,420).
-            position = tilePos * 84;
+            position = tilePos * BLOCKSIZE;
             this.special = special;
             this.type = type;
             

@@ -408,7 +408,7 @@ namespace GameplayPrototype
             // example, shrinkAmount 0.5 gives an offset of 21 and a 42-pixel tile inside the
             // 84-pixel cell.
             int offset = (int)((1 - shrinkAmount) * 42);
-            Vector2 pos = new Vector2(offset + 840 + x * 84, offset + 336 + y * 84 + shrinkAmount * vertOffset);
+            Vector2 pos = new Vector2(offset + Board.originX + x * 84, offset + Board.originY + y * 84 + shrinkAmount * vertOffset);
 
             spriteBatch.Draw(tileImage, pos, null, tint, 0, Vector2.Zero, shrinkAmount * scalar, SpriteEffects.None, 1);
 
