@@ -215,8 +215,7 @@ namespace GameplayPrototype
             }
 
 
-            Tile t = new Tile(str, pos);
-            return t;
+            return new Tile(str, pos);
 
         }
 
@@ -237,8 +236,7 @@ namespace GameplayPrototype
             // Shuffled in place. Guarantees go to the first cells visited, because countTiles only
             // sees tiles already placed: with a move_1 guarantee of 2, the first two shuffled
             // cells become move_1.
-            var shuffledList = shuffleList(this.tileLocs);
-            this.tileLocs = shuffledList;
+            this.tileLocs = shuffleList(this.tileLocs);
             foreach (Vector2 loc in this.tileLocs)
             {
                 int posX = (int)loc.X;
@@ -268,8 +266,7 @@ namespace GameplayPrototype
             int offsetY = posY - originY;
             int tileX = (int)MathHelper.Clamp(((offsetX - offsetX % 84) / 84), 0, 3);
             int tileY = (int)MathHelper.Clamp(((offsetY - offsetY % 84) / 84), 0, 3);
-            Vector2 tilePos = new Vector2(tileX, tileY);
-            return tilePos;
+            return new Vector2(tileX, tileY);
         }
 
 
@@ -409,8 +406,7 @@ namespace GameplayPrototype
 
             // The eight neighbours, diagonals included, are allowed. The same tile and jumps of
             // two or more are not.
-            bool ans = (x_diff == 1 && y_diff < 2) || (x_diff < 2 && y_diff == 1);
-            return ans;
+            return (x_diff == 1 && y_diff < 2) || (x_diff < 2 && y_diff == 1);
         }
 
 
@@ -698,8 +694,7 @@ namespace GameplayPrototype
             {
                 for (int y = 0; y < blockNumY; y++)
                 {
-                    bool b = tiles[x][y].shrinkAmount < 1;
-                    if (b)
+                    if (tiles[x][y].shrinkAmount < 1)
                     {
                         tiles[x][y].incExpand();
                         expanding = true;

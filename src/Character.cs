@@ -706,7 +706,7 @@ namespace GameplayPrototype
             Vector2 pos = position + offset;
             ani.DrawFrame(spriteBatch, pos, faceRight, c);
             // Rebuilds elapsed seconds at millisecond resolution. A 16.67 ms frame gives 0.016 s.
-            float t = (float)gameTime.ElapsedGameTime.Seconds + (float)gameTime.ElapsedGameTime.Milliseconds / 1000.0f;
+            float t = gameTime.ElapsedGameTime.Seconds + gameTime.ElapsedGameTime.Milliseconds / 1000.0f;
             if (isFrozen) ani.UpdateFrame(0);
             else ani.UpdateFrame(t);
         }
@@ -714,7 +714,7 @@ namespace GameplayPrototype
         {
             bool faceRight = true;
             crumble_ani.DrawFrame(spriteBatch, pos, faceRight, Color.LightBlue);
-            float t = (float)gameTime.ElapsedGameTime.Seconds + (float)gameTime.ElapsedGameTime.Milliseconds / 1000.0f;
+            float t = gameTime.ElapsedGameTime.Seconds + gameTime.ElapsedGameTime.Milliseconds / 1000.0f;
             crumble_ani.UpdateFrame(t);
             // lastFrame is 5 only right after frame 5 wraps to 0, so the full six-frame cycle has
             // been shown. At 0.1 s per frame that takes about 0.6 s.
@@ -728,7 +728,7 @@ namespace GameplayPrototype
         {
             bool faceRight = (direction == 1);
             deadcycle.DrawFrame(spriteBatch, pos, faceRight, Color.White);
-            float t = (float)gameTime.ElapsedGameTime.Seconds + (float)gameTime.ElapsedGameTime.Milliseconds / 1000.0f;
+            float t = gameTime.ElapsedGameTime.Seconds + gameTime.ElapsedGameTime.Milliseconds / 1000.0f;
             deadcycle.UpdateFrame(t);
             if (deadcycle.getLastFrame() == 5)
             {

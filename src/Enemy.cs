@@ -343,9 +343,9 @@ namespace GameplayPrototype
             // The delta is whole seconds plus the milliseconds part, e.g. 16 ms gives 0.016. When
             // Seconds is 0 the two branches give the same result.
             if (gameTime.ElapsedGameTime.Seconds == 0)
-                elapsed = gameTime.ElapsedGameTime.Milliseconds / (float)1000f;
+                elapsed = gameTime.ElapsedGameTime.Milliseconds / 1000f;
             else
-                elapsed = gameTime.ElapsedGameTime.Seconds + gameTime.ElapsedGameTime.Milliseconds / (float)1000f;
+                elapsed = gameTime.ElapsedGameTime.Seconds + gameTime.ElapsedGameTime.Milliseconds / 1000f;
 
 
 
@@ -355,7 +355,7 @@ namespace GameplayPrototype
             // delta is 0 and the current frame holds.
             current_ani.UpdateFrame(!GameEngine.currentlevel.character.isFrozen
                 && ((GameEngine.currentlevel.grid.isGrounded(GameEngine.currentlevel.character.tilePos) && ani_state != 0 && GameEngine.currentlevel.character.dead == false && GameEngine.currentlevel.character.win == false) || type != 1)
-                && ((!GameEngine.currentlevel.character.dead && !GameEngine.currentlevel.character.win && GameEngine.currentlevel.grid.isGrounded(GameEngine.currentlevel.character.tilePos)) || !turning) ? (float)elapsed : 0f);
+                && ((!GameEngine.currentlevel.character.dead && !GameEngine.currentlevel.character.win && GameEngine.currentlevel.grid.isGrounded(GameEngine.currentlevel.character.tilePos)) || !turning) ? elapsed : 0f);
         }
     }
 }

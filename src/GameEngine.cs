@@ -532,8 +532,8 @@ namespace GameplayPrototype
                     {
                         if (currState.LeftButton == ButtonState.Pressed && prevState.LeftButton == ButtonState.Released)
                         {
-                            int xPos = (int)currState.X;
-                            int yPos = (int)currState.Y;
+                            int xPos = currState.X;
+                            int yPos = currState.Y;
                             // Snaps the pixel to its grid cell: subtracting the remainder and
                             // dividing gives the cell index. Example: y = 300 gives (300 - 48) /
                             // 84 = 3. The clamp keeps rows in 0..7 and columns in 0..11.
@@ -964,14 +964,11 @@ namespace GameplayPrototype
         }
 
         /// <summary>
-        /// Draws the current frame, then advances the animation by the elapsed time in seconds. The
-        /// offset is not used.
+        /// Draws the current frame, then advances the animation by the elapsed time in seconds.
         /// </summary>
         public void Animate(SpriteBatch spriteBatch, GameTime gameTime,
                     Animation ani, Color c, Vector2 pos)
         {
-            Vector2 offset = new Vector2(0, 6);
-
             ani.DrawFrame(spriteBatch, pos, true, c);
 
             float time = gameTime.ElapsedGameTime.Seconds +

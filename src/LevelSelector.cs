@@ -175,19 +175,18 @@ namespace GameplayPrototype
          */
         public void update(MouseState currState, MouseState prevState)
         {
-            MouseState state = currState;
             // In mission 2, Draw places every tile 80 px lower, so the mouse Y is moved up by the
             // same 80 before hit testing.
             if(mission == 1)
-                highlighted = levelClicked((float)state.X, (float)state.Y); //calculates if hover
+                highlighted = levelClicked(currState.X, currState.Y); //calculates if hover
             else
-                highlighted = levelClicked((float)state.X, (float)state.Y-80); //calculates if hover
+                highlighted = levelClicked(currState.X, currState.Y-80); //calculates if hover
 
             //because they're 43x43, and scaled
-            onMenu = state.X > 1095 && state.X < 1138 && state.Y > 600 && state.Y < 643; //calculates if hover
+            onMenu = currState.X > 1095 && currState.X < 1138 && currState.Y > 600 && currState.Y < 643; //calculates if hover
             // Bounds are strict, so a pixel on the edge of a button does not count as hovering.
-            onSound = state.X > 1000 && state.X < 1043 && state.Y > 600 && state.Y < 643; //calculates if hover
-            onNext = state.X > 905 && state.X < 948 && state.Y > 600 && state.Y < 643; //calculates if hover
+            onSound = currState.X > 1000 && currState.X < 1043 && currState.Y > 600 && currState.Y < 643; //calculates if hover
+            onNext = currState.X > 905 && currState.X < 948 && currState.Y > 600 && currState.Y < 643; //calculates if hover
                 
             // Acts only on the press edge, so holding the button does not repeat. Each branch
             // returns, so one click triggers at most one action. The cooldowns do not tick on that
@@ -422,48 +421,48 @@ namespace GameplayPrototype
          */
         public void Draw(SpriteBatch spriteBatch, GameTime gameTime)
         {
-            spriteBatch.Draw(scoring, new Vector2(0, 0), null, Color.White, 0, Vector2.Zero, (float)0.252, SpriteEffects.None, 1);
+            spriteBatch.Draw(scoring, new Vector2(0, 0), null, Color.White, 0, Vector2.Zero, 0.252f, SpriteEffects.None, 1);
             SpriteEffects mirrored;
             // Only the next button is flipped, and only in mission 2. The other buttons are never
             // mirrored.
             if (mission == 1)
             {
                 mirrored = SpriteEffects.None;
-                spriteBatch.Draw(mission_i, new Vector2(300, 30), null, Color.White, 0, Vector2.Zero, (float)0.588, SpriteEffects.None, 1);
+                spriteBatch.Draw(mission_i, new Vector2(300, 30), null, Color.White, 0, Vector2.Zero, 0.588f, SpriteEffects.None, 1);
             }
             else
             {
                 mirrored = SpriteEffects.FlipHorizontally;
-                spriteBatch.Draw(mission_ii, new Vector2(300, 30), null, Color.White, 0, Vector2.Zero, (float)0.588, SpriteEffects.None, 1);
+                spriteBatch.Draw(mission_ii, new Vector2(300, 30), null, Color.White, 0, Vector2.Zero, 0.588f, SpriteEffects.None, 1);
             }
 
             if (onMenu)
             {
                 // Hover swaps in the _big image at the same position and scale. The hit rectangle
                 // in update does not change.
-                spriteBatch.Draw(menu_big, new Vector2(1095,600), null, Color.White, 0, Vector2.Zero, (float)0.113484, SpriteEffects.None, 1);
+                spriteBatch.Draw(menu_big, new Vector2(1095,600), null, Color.White, 0, Vector2.Zero, 0.113484f, SpriteEffects.None, 1);
             }
             else
             {
-                spriteBatch.Draw(menu, new Vector2(1095,600), null, Color.White, 0, Vector2.Zero, (float)0.113484, SpriteEffects.None, 1);
+                spriteBatch.Draw(menu, new Vector2(1095,600), null, Color.White, 0, Vector2.Zero, 0.113484f, SpriteEffects.None, 1);
             }
 
             if (GameEngine.soundOn)
             {
-                spriteBatch.Draw(soundon, new Vector2(1000, 600), null, Color.White, 0, Vector2.Zero, (float)0.113484, SpriteEffects.None, 1);
+                spriteBatch.Draw(soundon, new Vector2(1000, 600), null, Color.White, 0, Vector2.Zero, 0.113484f, SpriteEffects.None, 1);
             }
             else
             {
-                spriteBatch.Draw(soundoff, new Vector2(1000, 600), null, Color.White, 0, Vector2.Zero, (float)0.113484, SpriteEffects.None, 1);
+                spriteBatch.Draw(soundoff, new Vector2(1000, 600), null, Color.White, 0, Vector2.Zero, 0.113484f, SpriteEffects.None, 1);
             }
 
             if (onNext)
             {
-                spriteBatch.Draw(next_big, new Vector2(905, 600), null, Color.White, 0, Vector2.Zero, (float)0.113484, mirrored, 1);
+                spriteBatch.Draw(next_big, new Vector2(905, 600), null, Color.White, 0, Vector2.Zero, 0.113484f, mirrored, 1);
             }
             else
             {
-                spriteBatch.Draw(next, new Vector2(905, 600), null, Color.White, 0, Vector2.Zero, (float)0.113484, mirrored, 1);
+                spriteBatch.Draw(next, new Vector2(905, 600), null, Color.White, 0, Vector2.Zero, 0.113484f, mirrored, 1);
             }
 
             //draw all the levels
@@ -497,11 +496,11 @@ namespace GameplayPrototype
                         {
                             // getTexture wants the level within the mission, so the mission offset
                             // is removed again. Example: level 13 becomes 3.
-                            spriteBatch.Draw(getTexture(num - (mission-1) * 10, stars), new Vector2(j * 200 + 150, i * 200 + 220) + second, null, tint, 0, Vector2.Zero, (float).1932, SpriteEffects.None, 1);
+                            spriteBatch.Draw(getTexture(num - (mission-1) * 10, stars), new Vector2(j * 200 + 150, i * 200 + 220) + second, null, tint, 0, Vector2.Zero, .1932f, SpriteEffects.None, 1);
                         }
                         else
                         {
-                            spriteBatch.Draw(locked, new Vector2(j * 200 + 150, i * 200 + 220) + second, null, Color.White, 0, Vector2.Zero, (float).1932, SpriteEffects.None, 1);
+                            spriteBatch.Draw(locked, new Vector2(j * 200 + 150, i * 200 + 220) + second, null, Color.White, 0, Vector2.Zero, .1932f, SpriteEffects.None, 1);
                         }
                     }
                 }

@@ -61,9 +61,9 @@ namespace GameplayPrototype
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(235, 112);
-            this.Controls.Add((Control)this.label1);
-            this.Controls.Add((Control)this.textBox1);
-            this.Controls.Add((Control)this.button1);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.button1);
             this.Name = "Save";
             this.Text = "Save Level";
             this.Load += new System.EventHandler(this.Save_Load);
