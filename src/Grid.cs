@@ -90,8 +90,7 @@ namespace GameplayPrototype
         }
 
         /// <summary>
-        /// Not called anywhere in the shown code; same test as thickPlatformAbove but with no
-        /// bounds check at all.
+        /// Not called anywhere; same test as thickPlatformAbove but with no bounds check at all.
         /// </summary>
         private bool characterAbove(Vector2 tilePos)
         {

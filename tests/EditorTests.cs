@@ -6,7 +6,7 @@ using Xunit;
 
 namespace GameplayPrototype.Tests
 {
-    /// <summary>The editor jobs, through the Editor window's controls and the forms it opens.</summary>
+    /// <summary>The level editor, through the Editor window's controls and the forms it opens.</summary>
     public class EditorTests
     {
         private static T Open<T>() where T : Form

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace GameplayPrototype.Tests
 {
-    /// <summary>The play jobs, each from the title screen as a player clicks through them.</summary>
+    /// <summary>Playing the game, each case from the title screen as a player clicks through it.</summary>
     public class PlayTests
     {
         private static readonly System.Drawing.Color Tutorial = System.Drawing.Color.FromArgb(240, 225, 180);

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace GameplayPrototype.Tests
 {
-    /// <summary>The rules that the play jobs rest on.</summary>
+    /// <summary>The game rules that play rests on.</summary>
     public class RuleTests
     {
         [Fact]
